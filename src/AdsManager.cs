@@ -153,6 +153,8 @@ public class AdsManager : MonoBehaviour
     private void RequestRewardBasedVideo()
     {
         this.rewardBasedVideo = GoogleMobileAds.Api.RewardBasedVideoAd.Instance;
+        this.rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
+        this.rewardBasedVideo.OnAdFailedToLoad += this.HandleOnAdFailedToLoad;
 
         // Create an empty ad request.
         GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();

@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads plugin: no network is reached, each LoadAd is filled at once,
 // an ad stays loaded until it is shown, and Show writes what it shows to the console.
+using System;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -90,13 +91,22 @@ namespace GoogleMobileAds.Api
     public class RewardBasedVideoAd
     {
         public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+        // Set only by a test: the next load is left unfilled.
+        public static bool failNextLoad;
+        public event EventHandler<Reward> OnAdRewarded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         string adUnitId;
         bool loaded;
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
             this.adUnitId = adUnitId;
-            loaded = true;
+            loaded = !failNextLoad;
+            if (failNextLoad)
+            {
+                failNextLoad = false;
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            }
         }
 
         public bool IsLoaded()
@@ -108,6 +118,7 @@ namespace GoogleMobileAds.Api
         {
             Debug.Log("AdMob shows rewarded video " + adUnitId);
             loaded = false;
+            OnAdRewarded?.Invoke(this, new Reward { Type = "video", Amount = 1 });
         }
     }
 }

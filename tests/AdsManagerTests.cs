@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// The stand-ins' state is shared, so each test starts with no cash and Unity Ads not initialized.
-public class AdsManagerTests
+// The stand-ins' state is shared, so each test starts with no cash and Unity Ads not initialized,
+// and takes its handlers off the one rewarded video when it ends.
+public class AdsManagerTests : IDisposable
 {
     AdsManager manager = Program.Scene();
     StringWriter output = new StringWriter();
@@ -15,6 +17,12 @@ public class AdsManagerTests
         PlayerPrefs.SetInt("Cash", 0);
         Advertisement.isInitialized = false;
         Console.SetOut(output);
+    }
+
+    public void Dispose()
+    {
+        RewardBasedVideoAd.Instance.OnAdRewarded -= manager.HandleRewardBasedVideoRewarded;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= manager.HandleOnAdFailedToLoad;
     }
 
     [Fact]
@@ -94,5 +102,27 @@ public class AdsManagerTests
         manager.showAdmobInterstialCustom();
         manager.showAdmobInterstialCustom();
         Assert.Equal(50, PlayerPrefs.GetInt("Cash"));
+    }
+
+    [Fact]
+    public void ShowRewardVideo1PaysOncePerLoadedVideo()
+    {
+        manager.admobReward = true;
+        manager.gameObject.SendMessage("Start");
+
+        manager.gameObject.SendMessage("ShowRewardVideo1");
+        manager.gameObject.SendMessage("ShowRewardVideo1");
+        Assert.Equal(1000, PlayerPrefs.GetInt("Cash"));
+    }
+
+    [Fact]
+    public void AFailedRewardVideoLoadIsReported()
+    {
+        RewardBasedVideoAd.failNextLoad = true;
+        manager.admobReward = true;
+        manager.gameObject.SendMessage("Start");
+
+        Assert.Contains("Ad failed to load: No fill", output.ToString());
+        Assert.False(manager.rewardBasedVideo.IsLoaded());
     }
 }
