@@ -46,6 +46,7 @@ public class AdsManager : MonoBehaviour
     private string gameId = "YOUR_UNITY_GAME_ID";
 
     private float timer = 15;
+    private float timer2 = 15;
 
 
     
@@ -304,8 +305,6 @@ public class AdsManager : MonoBehaviour
     void Update()
     {
 
-        // Both flags count down this same timer, so while both are set it loses two frames' worth
-        // of time per frame.
         if (onceChartVideo)
         {
             // Unscaled time keeps the countdown running while Time.timeScale is 0, such as on a
@@ -332,11 +331,11 @@ public class AdsManager : MonoBehaviour
 		
 		        if (onceChartVideo2)
         {
-            timer = timer - Time.unscaledDeltaTime;
+            timer2 = timer2 - Time.unscaledDeltaTime;
 
-            if (timer <= 0)
+            if (timer2 <= 0)
             {
-                timer = 15;
+                timer2 = 15;
                 onceChartVideo2 = false;
 
                 Continue2.SetActive(false);

@@ -56,18 +56,20 @@ public class AdsManagerTests : IDisposable
     }
 
     [Fact]
-    public void CallRewardVideo2SwapsContinue2AndPaysAfter15Seconds()
+    public void BothContinueCountdownsTake15SecondsEach()
     {
         manager.UnityAdsBool = true;
         manager.gameObject.SendMessage("Start");
 
+        manager.CallRewardVideo();
         manager.CallRewardVideo2();
         Program.Play(manager.gameObject, 14.75f);
-        Assert.True(manager.Continue2.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("Cash"));
         Program.Play(manager.gameObject, 0.25f);
-        Assert.Equal(1000, PlayerPrefs.GetInt("Cash"));
+        Assert.Equal(2000, PlayerPrefs.GetInt("Cash"));
         Assert.False(manager.Continue2.activeSelf);
         Assert.True(manager.CustomResme2.activeSelf);
+        Assert.True(manager.CustomResme1.activeSelf);
     }
 
     [Fact]
