@@ -111,13 +111,18 @@ public class AdsManager : MonoBehaviour
         {
             ShowOptions shows = new ShowOptions();
 
+            // Cash is added only once the video has been watched to its end.
+            shows.resultCallback = result =>
+            {
+                if (result == ShowResult.Finished)
+                {
+                    int cash = PlayerPrefs.GetInt("Cash", 0);
+                    cash = cash + 1000;
+                    PlayerPrefs.SetInt("Cash", cash);
+                }
+            };
+
             Advertisement.Show("rewardedVideo", shows);
-
-
-            // Cash is added as soon as the video is asked to show, whether or not it is watched.
-            int cash = PlayerPrefs.GetInt("Cash", 0);
-            cash = cash + 1000;
-            PlayerPrefs.SetInt("Cash", cash);
 
 
 
@@ -261,7 +266,9 @@ public class AdsManager : MonoBehaviour
             adUnitId = this.adMobInterstitialID;
         }
 
-        // Initialize an InterstitialAd.
+        // Initialize an InterstitialAd, destroying the one it replaces.
+        if (this.interstitial != null)
+            this.interstitial.Destroy();
         this.interstitial = new GoogleMobileAds.Api.InterstitialAd(adUnitId);
 
         // Create an empty ad request.

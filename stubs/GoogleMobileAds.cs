@@ -86,6 +86,11 @@ namespace GoogleMobileAds.Api
             Debug.Log("AdMob shows interstitial " + adUnitId);
             loaded = false;
         }
+
+        public void Destroy()
+        {
+            Debug.Log("AdMob removes interstitial " + adUnitId);
+        }
     }
 
     public class RewardBasedVideoAd

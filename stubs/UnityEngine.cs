@@ -133,13 +133,22 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Advertisements
 {
+    public enum ShowResult
+    {
+        Skipped,
+        Finished
+    }
+
     public class ShowOptions
     {
+        public Action<ShowResult> resultCallback;
     }
 
     public static class Advertisement
     {
         public static bool isInitialized;
+        // Set only by a test: the next video is skipped.
+        public static bool skipNextShow;
 
         public static void Initialize(string gameId, bool testMode)
         {
@@ -155,6 +164,9 @@ namespace UnityEngine.Advertisements
         public static void Show(string placementId, ShowOptions showOptions)
         {
             Debug.Log("Unity Ads shows " + placementId);
+            ShowResult result = skipNextShow ? ShowResult.Skipped : ShowResult.Finished;
+            skipNextShow = false;
+            showOptions.resultCallback?.Invoke(result);
         }
 
         public static void Show()

@@ -73,11 +73,14 @@ public class AdsManagerTests : IDisposable
     }
 
     [Fact]
-    public void CallRewardVideoCoinsPaysAtOnce()
+    public void CallRewardVideoCoinsPaysOnlyForAFinishedVideo()
     {
         manager.UnityAdsBool = true;
         manager.gameObject.SendMessage("Start");
 
+        Advertisement.skipNextShow = true;
+        manager.CallRewardVideoCoins();
+        Assert.Equal(0, PlayerPrefs.GetInt("Cash"));
         manager.CallRewardVideoCoins();
         Assert.Equal(1000, PlayerPrefs.GetInt("Cash"));
     }
