@@ -236,13 +236,7 @@ public class AdsManager : MonoBehaviour
 
     private void RequestBanner()
     {
-        string adUnitId;
-        
-        {
-            adUnitId = this.adMobBannerID;
-        }
-
-        this.bannerView = new GoogleMobileAds.Api.BannerView(adUnitId, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Bottom);
+        this.bannerView = new GoogleMobileAds.Api.BannerView(this.adMobBannerID, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Bottom);
 
         // Create an empty ad request.
         GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
@@ -260,16 +254,10 @@ public class AdsManager : MonoBehaviour
 
     private void RequestInterstitial()
     {
-        string adUnitId;
-       
-        {
-            adUnitId = this.adMobInterstitialID;
-        }
-
         // Initialize an InterstitialAd, destroying the one it replaces.
         if (this.interstitial != null)
             this.interstitial.Destroy();
-        this.interstitial = new GoogleMobileAds.Api.InterstitialAd(adUnitId);
+        this.interstitial = new GoogleMobileAds.Api.InterstitialAd(this.adMobInterstitialID);
 
         // Create an empty ad request.
         GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
