@@ -27,8 +27,8 @@ public class AdsManager : MonoBehaviour
 
 
 
-    private bool onceChartVideo = false;
-    private bool onceChartVideo2 = false;
+    private bool countingDown = false;
+    private bool countingDown2 = false;
     public GameObject CustomResme1;
     public GameObject Continue1;
 
@@ -80,7 +80,7 @@ public class AdsManager : MonoBehaviour
 
             // Starts the 15-second countdown in Update, which then swaps Continue1 for
             // CustomResme1 and grants 1000 cash.
-            onceChartVideo = true;
+            countingDown = true;
 
             Advertisement.Show("rewardedVideo", shows);
             Debug.Log("done over rest it");
@@ -96,7 +96,7 @@ public class AdsManager : MonoBehaviour
             ShowOptions shows = new ShowOptions();
 
             // Same as CallRewardVideo, but the countdown drives Continue2 and CustomResme2.
-            onceChartVideo2 = true;
+            countingDown2 = true;
 
             Advertisement.Show("rewardedVideo", shows);
 
@@ -300,7 +300,7 @@ public class AdsManager : MonoBehaviour
     void Update()
     {
 
-        if (onceChartVideo)
+        if (countingDown)
         {
             // Unscaled time keeps the countdown running while Time.timeScale is 0, such as on a
             // paused screen.
@@ -310,7 +310,7 @@ public class AdsManager : MonoBehaviour
             {
                 // Reset before the flag is cleared so the next call starts from a full 15 seconds.
                 timer = 15;
-                onceChartVideo = false;
+                countingDown = false;
 
                 Continue1.SetActive(false);
                 CustomResme1.SetActive(true);
@@ -324,14 +324,14 @@ public class AdsManager : MonoBehaviour
             }
         }
 		
-		        if (onceChartVideo2)
+        if (countingDown2)
         {
             timer2 = timer2 - Time.unscaledDeltaTime;
 
             if (timer2 <= 0)
             {
                 timer2 = 15;
-                onceChartVideo2 = false;
+                countingDown2 = false;
 
                 Continue2.SetActive(false);
                 CustomResme2.SetActive(true);
